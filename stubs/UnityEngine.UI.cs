@@ -1,0 +1,7 @@
+// Unityの代わり
+namespace UnityEngine.UI;
+
+public class Text : Component
+{
+    public string text;
+}
