@@ -13,7 +13,7 @@ public class CatGeneretor : MonoBehaviour
         if (this.delta > this.span && 20 < GameDirector.timer && GameDirector.timer <= 30)//制限時間30秒
         {
             this.delta = 0;
-            GameObject go = Instantiate(catPrefab) as GameObject;
+            GameObject go = Instantiate(catPrefab);
             go.transform.Rotate(0,0, UnityEngine.Random.Range(-10f, 40f), Space.Self);//猫の発射角度（x,y,z）
             go.transform.position = new Vector2(UnityEngine.Random.Range(-13f, -11f), UnityEngine.Random.Range(-1f, 4f));
         }
@@ -21,8 +21,8 @@ public class CatGeneretor : MonoBehaviour
         {
             span = 1.2f;
             this.delta = 0;
-            GameObject go = Instantiate(catPrefab) as GameObject;
-            GameObject agetter = Instantiate(catPrefab) as GameObject;
+            GameObject go = Instantiate(catPrefab);
+            GameObject agetter = Instantiate(catPrefab);
             agetter.layer = 7;//背景にある猫オブジェクトに設定してあるレイヤーを代入
             go.transform.Rotate(0, 0, UnityEngine.Random.Range(-5f, 35f), Space.Self);
             go.transform.position = new Vector2(UnityEngine.Random.Range(-13f, -11f), UnityEngine.Random.Range(-1f, 4f));
@@ -33,8 +33,8 @@ public class CatGeneretor : MonoBehaviour
         {
             span = 0.9f;
             this.delta = 0;
-            GameObject go = Instantiate(catPrefab) as GameObject;
-            GameObject agetter = Instantiate(catPrefab) as GameObject;
+            GameObject go = Instantiate(catPrefab);
+            GameObject agetter = Instantiate(catPrefab);
             agetter.layer = 7;//背景にある猫オブジェクトに設定してあるレイヤーを代入
             go.transform.Rotate(0, 0, UnityEngine.Random.Range(-5f, 35f), Space.Self);
             go.transform.position = new Vector2(UnityEngine.Random.Range(-13f, -11f), UnityEngine.Random.Range(-1f, 4f));
